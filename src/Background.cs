@@ -28,9 +28,9 @@ public class Background : MonoBehaviour {
 		speed= rocket.GetComponent<player> ().speed / 7;
 
 		if (!zerkalo) {
-			this.transform.localScale = new Vector3 (size.x + speed, this.transform.localScale.x, size.z);
+			this.transform.localScale = new Vector3 (size.x + speed, size.y, size.z);
 		} else {
-			this.transform.localScale = new Vector3 (size.x - speed, this.transform.localScale.x, size.z);
+			this.transform.localScale = new Vector3 (size.x - speed, size.y, size.z);
 		}
 
 		// The pause button grows by half the background stretch.

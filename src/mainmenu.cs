@@ -75,17 +75,6 @@ public class mainmenu : MonoBehaviour {
 		audio.volume = 0.5f;
 		scrheight = Screen.height / 5;
 		scrwidth = Screen.width / 10;
-		for(int i=1;i<=5;i++) {
-			for(int j=1;j<=15;j++) {
-				starlvl[i]+= PlayerPrefs.GetInt(i.ToString()+"_" + j.ToString());
-			}
-		}
-		if(PlayerPrefs.GetInt("sound")==1) {
-			gameObject.audio.enabled = true;
-		}
-		if(PlayerPrefs.GetInt("sound")==0) {
-			gameObject.audio.enabled = false;
-		}
 		if(PlayerPrefs.GetInt("once")==0)
 		{
 			PlayerPrefs.SetInt("donate",0);
@@ -98,6 +87,17 @@ public class mainmenu : MonoBehaviour {
 					PlayerPrefs.SetInt(i.ToString() +"_"+ j.ToString(),0);
 				}
 			}
+		}
+		for(int i=1;i<=5;i++) {
+			for(int j=1;j<=15;j++) {
+				starlvl[i]+= PlayerPrefs.GetInt(i.ToString()+"_" + j.ToString());
+			}
+		}
+		if(PlayerPrefs.GetInt("sound")==1) {
+			gameObject.audio.enabled = true;
+		}
+		if(PlayerPrefs.GetInt("sound")==0) {
+			gameObject.audio.enabled = false;
 		}
 		try{
 			if(PlayerPrefs.GetInt("completed")==0) {
