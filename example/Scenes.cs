@@ -48,8 +48,7 @@ public static class Scenes
 		var planet = Body(name, x, y, field, true);
 		planet.AddComponent<MeshRenderer>().enabled = visible;
 		var script = planet.AddComponent<Planet>();
-		script.glow = new GameObject("glow");
-		script.glow.transform.parent = planet.transform;
+		script.glow = Child("glow", planet);
 		return script;
 	}
 
@@ -57,8 +56,7 @@ public static class Scenes
 	{
 		var cosmonaut = Body("cosmonaut", x, y, 0.5f, true).AddComponent<Cosmonaut>();
 		cosmonaut.father = father;
-		cosmonaut.light = new GameObject("light");
-		cosmonaut.light.transform.parent = cosmonaut.transform;
+		cosmonaut.light = Child("light", cosmonaut.gameObject);
 		return cosmonaut;
 	}
 
@@ -109,6 +107,14 @@ public static class Scenes
 	}
 
 	public static Controls Camera() => new GameObject("camera").AddComponent<Controls>();
+
+	static GameObject Child(string name, GameObject parent)
+	{
+		var child = new GameObject(name);
+		child.transform.position = parent.transform.position;
+		child.transform.parent = parent.transform;
+		return child;
+	}
 
 	static Mesh[] Meshes(string name, int count) => Enumerable.Range(0, count).Select(i => new Mesh { name = name + i }).ToArray();
 
