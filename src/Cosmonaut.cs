@@ -68,7 +68,6 @@ public class Cosmonaut : MonoBehaviour {
 		this.transform.position = father.transform.position + relativeDistance;
 		this.transform.RotateAround(father.transform.position,heading, speed*Time.deltaTime);
 			
-		this.transform.Rotate(rotate*Time.deltaTime*k);
 		relativeDistance = this.transform.position - father.transform.position;
 
 		}

@@ -143,6 +143,7 @@ public class mainmenu : MonoBehaviour {
 			}
 			timer=10000;
 			if(PlayerPrefs.GetInt("donate") == 0) {
+				if(bannerView != null) bannerView.Destroy();
 				bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 				AdRequest request = new AdRequest.Builder().Build();
 				
