@@ -16,11 +16,10 @@ public class asteroid : MonoBehaviour {
 	Vector3 rotate;
 
 	void Start () {
-		rotate = new Vector3((float)Random.Range(-90, 90),(float)Random.Range(-90, 90),(float)Random.Range(-90, 90));
+		rotate = new Vector3(Random.Range(-90, 90),Random.Range(-90, 90),Random.Range(-90, 90));
 		direction = new Vector3(forcex,forcey,0);
 		// Integer range gives 0 to 3, so mesh needs at least four entries.
-		int a = Random.Range(0,4);
-		this.gameObject.GetComponent<MeshFilter> ().sharedMesh = mesh [a];
+		this.gameObject.GetComponent<MeshFilter> ().sharedMesh = mesh [Random.Range(0,4)];
 		force = Random.Range (1, 4);
 	}
 	void Update () {
