@@ -9,7 +9,7 @@ public class Background : MonoBehaviour {
 
 	Vector3 size;
 	float speed;
-	bool zerkalo = false;
+	bool mirrored = false;
 	
 	void Start () {
 		size = this.transform.localScale;
@@ -17,7 +17,7 @@ public class Background : MonoBehaviour {
 
 		// Integers -10 to 9, so 9 of 20 backgrounds are mirrored.
 		if (Random.Range(-10,10) > 0) {
-			zerkalo = true;
+			mirrored = true;
 			size = new Vector3(size.x*-1,size.y,size.z);
 		}
 		
@@ -27,7 +27,7 @@ public class Background : MonoBehaviour {
 		// Speed 14 widens the background by 2.
 		speed= rocket.GetComponent<player> ().speed / 7;
 
-		if (!zerkalo) {
+		if (!mirrored) {
 			this.transform.localScale = new Vector3 (size.x + speed, size.y, size.z);
 		} else {
 			this.transform.localScale = new Vector3 (size.x - speed, size.y, size.z);
