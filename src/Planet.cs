@@ -53,7 +53,7 @@ public class Planet : MonoBehaviour {
 
 				player.rigidbody.angularVelocity = new Vector3(0,0,spin);
 				spin += Time.deltaTime * 2f;
-				player.rigidbody.velocity = new Vector3(0,0,0);
+				player.rigidbody.velocity = Vector3.zero;
 
 				// Step is per frame, not per second: spin 1 moves 0.01 units.
 				player.transform.position = Vector3.MoveTowards(player.transform.position, this.transform.position, spin/100);
